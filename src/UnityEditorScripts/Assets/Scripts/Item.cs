@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class Item : MonoBehaviour
+{
+	public ItemType iType;
+
+    private ItemState iState;
+
+    private GameControl main;
+
+    private GameObjectToScreenRect iAimRect;
+
+    private GameGUI gameGUI;
+
+    public Item()
+	{
+	}
+
+    public virtual void Awake()
+    {
+        main = ((GameControl)GameObject.FindWithTag("GameControl").GetComponent("GameControl"));
+        gameGUI = ((GameGUI)GameObject.FindWithTag("GameGUI").GetComponent("GameGUI"));
+        this.iState = ItemState.IDLE;
+        this.iAimRect = ((GameObjectToScreenRect)gameObject.AddComponent("GameObjectToScreenRect"));
+    }
+
+    public virtual void SetItemType(ItemType aType)
+    {
+        Transform iCaiDai;
+        if (iType != ItemType.ITEM_GOUYU & iType != ItemType.ITEM_TONGQIAN & iType != ItemType.ITEM_YINYUANBAO & iType != ItemType.ITEM_JINYUANBAO) 
+        {
+            var tx = -90;
+            Vector3 v = ((Component)this).transform.localEulerAngles;
+            v.x = tx;
+            ((Component)this).transform.localEulerAngles = v;
+            var tz = 180;
+            Vector3 v3 = ((Component)this).transform.localEulerAngles;
+            v3.z = tz;
+            ((Component)this).transform.localEulerAngles = v3;
+        }
+        this.iType = aType;
+        if (this.iType == ItemType.ITEM_LONG | this.iType == ItemType.ITEM_YUWANG)
+        {
+            iCaiDai = ((Transform)UnityEngine.Object.Instantiate(main.caiDai.transform, ((Component)this).transform.position, Quaternion.Euler(new Vector3(270,(float)0,(float)0))));
+            iCaiDai.parent = ((Component)this).transform;
+        }
+    }
+
+    public virtual ItemState GetState()
+    {
+        return this.iState;
+    }
+
+    public virtual void SetState(ItemState s)
+    {
+        this.iState = s;
+    }
+
+    public virtual ItemType GetItemType()
+    {
+        return this.iType;
+    }
+
+    public virtual void Update()
+    {
+        if (this.iState == ItemState.FLY & this.iAimRect.isComplete()) main.GetFish().GetItem(this);
+    }
+
+    public virtual void Fly()
+    {
+        this.iState = ItemState.FLY;
+        var iType = GetItemType();
+        if (iType == ItemType.ITEM_YUWANG) this.iAimRect.setAim(new Rect(0, Screen.height - 100, Screen.width, 100)); else if (iType == ItemType.ITEM_LONG) main.GetFish().GetItem(this); else if (iType == ItemType.ITEM_GOUYU) this.iAimRect.setAim(this.gameGUI.GetSpeedUPRect()); else if (iType == ItemType.ITEM_TONGQIAN) this.iAimRect.setAim(this.gameGUI.GetMoneyRect()); else if (iType == ItemType.ITEM_YINYUANBAO) this.iAimRect.setAim(this.gameGUI.GetMoneyRect()); else if (iType == ItemType.ITEM_JINYUANBAO) this.iAimRect.setAim(this.gameGUI.GetMoneyRect());
+    }
+
+    public virtual void Main()
+    {
+    }
+}
