@@ -411,5 +411,10 @@ public class Fish : MonoBehaviour {
     {
 		speedupG.SetActiveRecursively(b);
     }
+	//黑鱼覆盖
+	public virtual void Appear() {}
+	public virtual void dead() {}
+	public virtual void JumpB() {}
+	public virtual void AddDeadNum() {}
  	
 }

@@ -4,13 +4,15 @@ public class Barrier : MonoBehaviour {
 	BarrierType iType=BarrierType.NONE;
 	GameControl main;
 	// Use this for initialization
-	void Awake () {
+	public virtual void Awake () {
 		main=(GameControl)GameObject.FindWithTag("GameControl").GetComponent("GameControl");
 		iType=BarrierType.NONE;
 	}
 	
 	// Update is called once per frame
-	void Update () {
+	public virtual void Update () {
+	}
+	public virtual void SetDeadAction() {
 	}
 	public void SetBarrierType(BarrierType aType){
 		iType=aType;

@@ -188,7 +188,7 @@ public class Common : MonoBehaviour {
 				GameCenterEventListener.iHaveNewHights[i]=true;
 		}
 		
-		if(iGameLevelStates[0]==GAME_LEVEL_STATE.CLOSE)
+		if(iGameLevelStates[0]==GAME_LEVEL_STATE.LOCK)
 			iGameLevelStates[0]=GAME_LEVEL_STATE.OPEN;
 		
 		int tempOpen = PlayerPrefs.GetInt("iMusicOpen",1);
@@ -303,6 +303,30 @@ public class Common : MonoBehaviour {
 	
 	public static void SubmitHighScore(int level,float score){
 		GameCenterBinding.reportScore((long)(score*10),GAME_LEVEL_GC_ID[level]);
+	}
+	
+	//绘制数字
+	public static void DrawNumber(float num, int space, int x, int y) {
+		DrawNumberInSize(num,space,x,y,1);
+	}
+	
+	public static void DrawNumberInSize(float num, int space, int x, int y, float size) {
+		string digits=((int)System.Math.Abs(num)).ToString();
+		float dx=x;
+		for(int i=0;i<digits.Length;i++){
+			Texture2D t=number[digits[i]-'0'];
+			GUI.DrawTexture(new Rect(dx,y,t.width*size*iScreenSize,t.height*size*iScreenSize),t);
+			dx+=(t.width*size+space)*iScreenSize;
+		}
+	}
+	
+	//右对齐,结束于x
+	public static void DrawNumberRight(float num, int space, int x, int y, float size) {
+		string digits=((int)System.Math.Abs(num)).ToString();
+		float w=-space;
+		for(int i=0;i<digits.Length;i++)
+			w+=number[digits[i]-'0'].width*size+space;
+		DrawNumberInSize(num,space,(int)(x-w*iScreenSize),y,size);
 	}
 	
 	public static void LoadLevel(string name) {

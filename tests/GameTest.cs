@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from empty PlayerPrefs in a temporary file, a fixed Random.seed and fresh game state.
+public abstract class GameTest : IDisposable
+{
+	protected GameTest()
+	{
+		Scenes.Register();
+		Engine.Reset();
+		Engine.PrefsPath = Path.Combine(Path.GetTempPath(), "fishjump-" + Guid.NewGuid() + ".txt");
+		UnityEngine.Random.seed = 7;
+		GameCenterBinding.Scores.Clear();
+		Common.isNeedPingjia = true;
+		Common.isBackMainMenu = false;
+		Common.iCurGameLevel = 0;
+		Common.curFish = 0;
+		Common.adbHB = 0;
+		Common.GAME_MODEL = GameControl.GameModel.MODEL_B;
+		Common.ReadCommon();
+	}
+
+	public void Dispose() { File.Delete(Engine.PrefsPath); }
+
+	protected static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+
+	// GUI points: origin at the top left.
+	protected static Vector2 At(float x, float y) { return new Vector2(x, Screen.height - y); }
+	protected static void Tap(float x, float y)
+	{
+		Engine.Touch(TouchPhase.Began, At(x, y)); Engine.Frame();
+		Engine.Touch(TouchPhase.Ended, At(x, y)); Engine.Frame();
+	}
+	protected static void Tap(Drawn d) { Tap(d.Rect.x + d.Rect.width / 2, d.Rect.y + d.Rect.height / 2); }
+	protected static void Drag(float x1, float y1, float x2, float y2)
+	{
+		Engine.Touch(TouchPhase.Began, At(x1, y1)); Engine.Frame();
+		Engine.Touch(TouchPhase.Moved, At(x2, y2)); Engine.Frame();
+		Engine.Touch(TouchPhase.Ended, At(x2, y2)); Engine.Frame();
+	}
+
+	protected static bool Shows(string name) { return Engine.Drawn.Any(d => d.Name == name); }
+	protected static Drawn Button(string name, int nth = 0) { return Engine.Drawn.Where(d => d.Kind == "button" && d.Name == name).ElementAt(nth); }
+	protected static T Find<T>() where T : Component { return Engine.Objects.Select(g => g.GetComponent<T>()).First(c => c); }
+}
