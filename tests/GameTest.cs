@@ -30,12 +30,13 @@ public abstract class GameTest : IDisposable
 
 	protected static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
 
-	// GUI points: origin at the top left.
+	// GUI points: origin at the top left. A tap ends with a frame that draws the screen it leads to.
 	protected static Vector2 At(float x, float y) { return new Vector2(x, Screen.height - y); }
 	protected static void Tap(float x, float y)
 	{
 		Engine.Touch(TouchPhase.Began, At(x, y)); Engine.Frame();
 		Engine.Touch(TouchPhase.Ended, At(x, y)); Engine.Frame();
+		Engine.Frame();
 	}
 	protected static void Tap(Drawn d) { Tap(d.Rect.x + d.Rect.width / 2, d.Rect.y + d.Rect.height / 2); }
 	protected static void Drag(float x1, float y1, float x2, float y2)
@@ -47,5 +48,6 @@ public abstract class GameTest : IDisposable
 
 	protected static bool Shows(string name) { return Engine.Drawn.Any(d => d.Name == name); }
 	protected static Drawn Button(string name, int nth = 0) { return Engine.Drawn.Where(d => d.Kind == "button" && d.Name == name).ElementAt(nth); }
+	protected static GameObject Named(string name) { return Engine.Objects.FirstOrDefault(g => g.name == name); }
 	protected static T Find<T>() where T : Component { return Engine.Objects.Select(g => g.GetComponent<T>()).First(c => c); }
 }
