@@ -46,6 +46,43 @@ public abstract class GameTest : IDisposable
 		Engine.Touch(TouchPhase.Ended, At(x2, y2)); Engine.Frame();
 	}
 
+	// The game scene for a level, past the help pages (not the first play).
+	protected static GameControl LoadGame(int level = 0, GameControl.GameModel model = GameControl.GameModel.MODEL_B)
+	{
+		Common.iCurGameLevel = level;
+		Common.GAME_MODEL = model;
+		Common.TEACHING = 0;
+		Engine.Load("gameScens");
+		return Find<GameControl>();
+	}
+
+	// The countdown, the fish rises and stops, then a board drawn under it starts the run.
+	protected static GameControl PlayToRun(int level = 0, GameControl.GameModel model = GameControl.GameModel.MODEL_B)
+	{
+		GameControl gc = LoadGame(level, model);
+		Frames(210);
+		Drag(140, 500, 340, 500);
+		return gc;
+	}
+
+	// Puts the fish and the camera at height y.
+	protected static void Lift(GameControl gc, float y)
+	{
+		gc.fish.position = new Vector3(0, y, 0);
+		Camera.main.transform.position = new Vector3(0, y, -30);
+	}
+
+	// Lets the game spawn only items of one kind (index in the level's item table) and lifts it to spawn one.
+	protected static GameObject SpawnItem(GameControl gc, int kind)
+	{
+		var pre = new float[6];
+		pre[kind] = 100;
+		Common.iGameLevelItemPre[Common.iCurGameLevel] = pre;
+		Lift(gc, 30);
+		Frames(1);
+		return Engine.Objects.First(g => g.GetComponent("Item"));
+	}
+
 	protected static bool Shows(string name) { return Engine.Drawn.Any(d => d.Name == name); }
 	protected static Drawn Button(string name, int nth = 0) { return Engine.Drawn.Where(d => d.Kind == "button" && d.Name == name).ElementAt(nth); }
 	protected static GameObject Named(string name) { return Engine.Objects.FirstOrDefault(g => g.name == name); }
