@@ -186,7 +186,7 @@ public static class Scenes
 		{
 			var walls = Obj("walls" + n, "Untagged", 0, 0, 0);
 			for (int i = 0; i < n; i++)
-				Body<Barrier>(Shown("wallPiece", "Barrier", -8 + 16f * i / n, 0, 0, walls.transform), false, 4, 1);
+				Body<Barrier>(Shown("wallPiece", "Barrier", -8 + 16f * (i + 0.5f) / n, 0, 0, walls.transform), false, 4, 1);
 			g.barrier[n + 1] = Engine.Prefab(walls);
 		}
 

@@ -65,21 +65,25 @@ public abstract class GameTest : IDisposable
 		return gc;
 	}
 
-	// Puts the fish and the camera at height y.
+	// Puts the fish, at rest, and the camera at height y.
 	protected static void Lift(GameControl gc, float y)
 	{
 		gc.fish.position = new Vector3(0, y, 0);
+		gc.fish.rigidbody.velocity = Vector3.zero;
 		Camera.main.transform.position = new Vector3(0, y, -30);
 	}
 
-	// Lets the game spawn only items of one kind (index in the level's item table) and lifts it to spawn one.
+	// Lets the game spawn only items of one kind (index in the level's item table) and lifts it until one is there.
 	protected static GameObject SpawnItem(GameControl gc, int kind)
 	{
 		var pre = new float[6];
 		pre[kind] = 100;
 		Common.iGameLevelItemPre[Common.iCurGameLevel] = pre;
-		Lift(gc, 30);
-		Frames(1);
+		for (float y = Camera.main.transform.position.y; !Engine.Objects.Any(g => g.GetComponent("Item")); y += 10)
+		{
+			Lift(gc, y);
+			Frames(1);
+		}
 		return Engine.Objects.First(g => g.GetComponent("Item"));
 	}
 

@@ -27,5 +27,9 @@ public class ProgressTests : GameTest
 		Assert.Equal(GAME_LEVEL_STATE.COMPLETE, Common.iGameLevelStates[1]);
 		Assert.Equal(151.5f, Common.iGameLevelHights[1]);
 		Assert.Equal(1f, Common.iScreenSize);
+		Screen.width = 720;
+		Common.ReadCommon();
+		Screen.width = 480;
+		Assert.Equal(1.5f, Common.iScreenSize);
 	}
 }

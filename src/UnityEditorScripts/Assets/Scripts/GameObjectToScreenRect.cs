@@ -29,7 +29,7 @@ public class GameObjectToScreenRect : MonoBehaviour
     {
         if (isStart)
         {
-            iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, ((Component)this).transform.position.z));
+            iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, ((Component)this).transform.position.z - Camera.main.transform.position.z));
             iAimPosition.z = 0;
             ((Component)this).transform.up = Vector3.RotateTowards(((Component)this).transform.up, iAimPosition - ((Component)this).transform.position, 0.6f, Time.deltaTime);
             ((Component)this).transform.Translate((float)0, this.iSpeed * Time.deltaTime, (float)0);
