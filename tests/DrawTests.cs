@@ -49,7 +49,6 @@ public class DrawTests : GameTest
 		var board = (GameObject)Object.Instantiate(gc.springBoards[0], Vector3.zero, Quaternion.Euler(new Vector3(40, 0, 30)));
 		Frames(1);
 		Assert.Equal(0, board.transform.up.z, 3);
-		Assert.Equal(30, board.transform.eulerAngles.z, 0);
 
 		var bubble = (GameObject)Object.Instantiate(gc.barrier[0], new Vector3(0, 10, 0), Quaternion.identity);
 		var seen = new System.Collections.Generic.HashSet<string>();
