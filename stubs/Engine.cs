@@ -129,7 +129,7 @@ namespace UnityStandIn
 				Input.touch = new UnityEngine.Touch { phase = phase, position = at };
 				Input.mousePosition = new Vector3(at.x, at.y, 0);
 				Input.mouseDown = phase == TouchPhase.Began;
-				Input.mouseUp = phase == TouchPhase.Ended || phase == TouchPhase.Canceled;
+				Input.mouseUp = phase == TouchPhase.Ended;
 				held = !Input.mouseUp;
 			}
 			else if (held) Input.touch = new UnityEngine.Touch { phase = TouchPhase.Stationary, position = Input.touch.Value.position };

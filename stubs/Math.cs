@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public override string ToString() { return $"({x:0.#}, {y:0.#})"; }
 	}
 
 	public struct Vector3
@@ -38,7 +37,6 @@ namespace UnityEngine
 			if (angle <= maxRadians || angle < 1e-5f) return b * m;
 			return (Quaternion.AngleAxis(maxRadians * Mathf.Rad2Deg, Cross(a, b)) * a) * m;
 		}
-		public override string ToString() { return $"({x:0.#}, {y:0.#}, {z:0.#})"; }
 	}
 
 	public struct Quaternion

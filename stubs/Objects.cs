@@ -70,7 +70,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => c && type.IsInstanceOfType(c)); }
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c && Engine.IsNamed(c.GetType(), type)); }
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component GetComponentInChildren(Type type)
 		{
 			Component own = GetComponent(type);
@@ -116,7 +115,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
 
 		internal virtual Component CloneFor(GameObject g)

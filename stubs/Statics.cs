@@ -9,10 +9,10 @@ using UnityStandIn;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public enum KeyCode { None = 0, Escape = 27 }
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
-	public enum iPhoneMovieControlMode { Full, Minimal, CancelOnTouch, Hidden }
+	public enum RuntimePlatform { IPhonePlayer, Android }
+	public enum iPhoneMovieControlMode { Full }
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Time

@@ -90,5 +90,5 @@ public abstract class GameTest : IDisposable
 	protected static bool Shows(string name) { return Engine.Drawn.Any(d => d.Name == name); }
 	protected static Drawn Button(string name, int nth = 0) { return Engine.Drawn.Where(d => d.Kind == "button" && d.Name == name).ElementAt(nth); }
 	protected static GameObject Named(string name) { return Engine.Objects.FirstOrDefault(g => g.name == name); }
-	protected static T Find<T>() where T : Component { return Engine.Objects.Select(g => g.GetComponent<T>()).First(c => c); }
+	protected static T Find<T>() where T : Component { return (T)Engine.Objects.Select(g => g.GetComponent(typeof(T))).First(c => c); }
 }
