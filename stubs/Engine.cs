@@ -39,8 +39,8 @@ namespace UnityStandIn
 		public static void Write(string line) { Log.Add(line); Console.WriteLine(line); }
 
 		// The active objects of the scene, in creation order.
-		public static IEnumerable<GameObject> Objects { get { return Live(); } }
-		internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.active && !g.destroyed); }
+		public static IEnumerable<GameObject> Objects { get { return objects.Where(g => g.active && !g.destroyed); } }
+		static List<T> All<T>() { return Objects.SelectMany(g => g.components).OfType<T>().ToList(); }
 
 		internal static void Add(GameObject g) { g.inScene = true; objects.Add(g); }
 
@@ -108,7 +108,7 @@ namespace UnityStandIn
 			Drawn.Clear();
 			clickUsed = false;
 			foreach (MonoBehaviour m in Scripts()) { GUI.Reset(); Send(m, "OnGUI", null); }
-			foreach (AudioSource a in Live().SelectMany(g => g.components).OfType<AudioSource>().ToList()) a.left -= 0.02f;
+			foreach (AudioSource a in All<AudioSource>()) a.left -= 0.02f;
 			foreach (Object o in toDestroy.ToList()) Kill(o);
 			toDestroy.Clear();
 			if (pendingLoad != null)
@@ -136,19 +136,19 @@ namespace UnityStandIn
 			else Input.touch = null;
 		}
 
-		static List<MonoBehaviour> Scripts() { return Live().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList(); }
+		static List<MonoBehaviour> Scripts() { return All<MonoBehaviour>(); }
 		static bool Alive(Component c) { return c && c.gameObject.active && c.gameObject.inScene && !c.gameObject.destroyed; }
 
 		// Rigidbodies fall and move; overlapping colliders get OnTriggerEnter, then OnTriggerStay.
 		static void Physics()
 		{
 			float dt = Time.deltaTime;
-			foreach (Rigidbody rb in Live().Select(g => g.rigidbody).Where(r => r).ToList())
+			foreach (Rigidbody rb in All<Rigidbody>())
 			{
 				if (rb.useGravity) rb.velocity = rb.velocity + new Vector3(0, -9.81f * dt, 0);
 				rb.transform.position = rb.transform.position + rb.velocity * dt;
 			}
-			List<Collider> cols = Live().SelectMany(g => g.components).OfType<Collider>().ToList();
+			List<Collider> cols = All<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			var events = new List<(Collider a, Collider b, bool enter)>();
 			for (int i = 0; i < cols.Count; i++)

@@ -66,7 +66,7 @@ namespace UnityEngine
 		public Renderer renderer { get { return (Renderer)GetComponent(typeof(Renderer)); } }
 		public AudioSource audio { get { return (AudioSource)GetComponent(typeof(AudioSource)); } }
 
-		public static GameObject FindWithTag(string tag) { return Engine.Live().FirstOrDefault(g => g.tag == tag); }
+		public static GameObject FindWithTag(string tag) { return Engine.Objects.FirstOrDefault(g => g.tag == tag); }
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => c && type.IsInstanceOfType(c)); }
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c && Engine.IsNamed(c.GetType(), type)); }
@@ -291,7 +291,7 @@ namespace UnityEngine
 		public float fieldOfView = 60;
 		public static Camera main
 		{
-			get { return Engine.Live().Where(g => g.tag == "MainCamera").Select(g => (Camera)g.GetComponent(typeof(Camera))).FirstOrDefault(c => c); }
+			get { return Engine.Objects.Where(g => g.tag == "MainCamera").Select(g => (Camera)g.GetComponent(typeof(Camera))).FirstOrDefault(c => c); }
 		}
 		float HalfHeight(float distance) { return distance * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2); }
 		public Vector3 ScreenToWorldPoint(Vector3 s)
