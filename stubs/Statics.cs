@@ -89,7 +89,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static void BeginGroup(Rect r) { groups.Push(offset); offset = new Vector2(offset.x + r.x, offset.y + r.y); }
+		public static void BeginGroup(Rect r) { Record("group", "", r); groups.Push(offset); offset = new Vector2(offset.x + r.x, offset.y + r.y); }
 		public static void EndGroup() { offset = groups.Pop(); }
 	}
 

@@ -27,7 +27,20 @@ public class WorldTests : GameTest
 		Frames(1);
 		Tap(Button(""));
 		Assert.Equal(Common.MAX_SPEEDUP_TIME, gc.speedupTime, 0);
+
+		// on a scaled screen the gauge fills as far as the speed-up time left, or the charge, reaches
+		Common.iScreenSize = 1.5f;
+		gc.speedupTime = Common.MAX_SPEEDUP_TIME / 2;
+		Frames(1);
+		Assert.InRange(Fill().height, Gauge().height / 2 - 1, Gauge().height / 2);
+		gc.speedupTime = 0;
+		gc.speedupNum = 2;
+		Frames(1);
+		Assert.Equal((int)(2 * Gauge().height / (Common.MAX_SPEEDUP[0] - Common.MAX_GOUYU)), Fill().height, 0);
 	}
+
+	static Rect Gauge() { return Engine.Drawn.First(d => d.Name == "speedupGUI0").Rect; }
+	static Rect Fill() { return Engine.Drawn[Engine.Drawn.FindIndex(d => d.Name == "speedupGUI1") - 1].Rect; }
 
 	[Fact]
 	public void FishingNetItemPlacesANewSafetyNet()
@@ -55,6 +68,10 @@ public class WorldTests : GameTest
 			for (int i = 0; i < 40 && item; i++, Frames(1)) p = Camera.main.WorldToScreenPoint(item.transform.position);
 			if (left.HasValue) Assert.True(left.Value ? p.x < 200 : p.x > 280, kind + " x " + p.x);
 			Assert.True(top ? p.y > Screen.height * 0.7f : p.y < Screen.height * 0.3f, kind + " y " + p.y);
+			// an item given another kind turns as that kind does: a coin becomes a net lying flat, a net a coin standing up
+			var other = (GameObject)Object.Instantiate(gc.itemPreabs[kind == 4 ? 1 : 3], Vector3.zero, Quaternion.identity);
+			((Item)other.GetComponent("Item")).SetItemType(kind == 4 ? ItemType.ITEM_TONGQIAN : ItemType.ITEM_YUWANG);
+			Assert.Equal(1, kind == 4 ? other.transform.up.y : other.transform.up.z, 3);
 		}
 	}
 

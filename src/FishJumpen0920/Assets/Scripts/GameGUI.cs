@@ -138,7 +138,7 @@ public class GameGUI : MonoBehaviour {
 			}
 			if(main.speedupTime > 0)
 			{
-				sTemp = (int)(main.speedupTime * speedupH / Common.MAX_SPEEDUP_TIME * Common.iScreenSize);
+				sTemp = (int)(main.speedupTime * speedupH / Common.MAX_SPEEDUP_TIME);
 				GUI.skin = nullSkin;
 				GUI.DrawTexture(new Rect(speedupX,speedupY,speedupW,speedupH),speedupGUI0);
 				GUI.BeginGroup(new Rect(speedupX,speedupY + (speedupH - sTemp),speedupW,sTemp));
@@ -147,7 +147,7 @@ public class GameGUI : MonoBehaviour {
 			}
 			else
 			{
-				sTemp = (int)(main.speedupNum * speedupH / (Common.MAX_SPEEDUP[Common.curFish] - Common.MAX_GOUYU) * Common.iScreenSize);
+				sTemp = (int)(main.speedupNum * speedupH / (Common.MAX_SPEEDUP[Common.curFish] - Common.MAX_GOUYU));
 				GUI.skin = nullSkin;
 				if(main.speedupNum < (Common.MAX_SPEEDUP[Common.curFish] - Common.MAX_GOUYU))
 				{

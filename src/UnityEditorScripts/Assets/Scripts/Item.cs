@@ -28,7 +28,7 @@ public class Item : MonoBehaviour
     public virtual void SetItemType(ItemType aType)
     {
         Transform iCaiDai;
-        if (iType != ItemType.ITEM_GOUYU & iType != ItemType.ITEM_TONGQIAN & iType != ItemType.ITEM_YINYUANBAO & iType != ItemType.ITEM_JINYUANBAO) 
+        if (aType != ItemType.ITEM_GOUYU & aType != ItemType.ITEM_TONGQIAN & aType != ItemType.ITEM_YINYUANBAO & aType != ItemType.ITEM_JINYUANBAO) 
         {
             var tx = -90;
             Vector3 v = ((Component)this).transform.localEulerAngles;
