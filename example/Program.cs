@@ -36,7 +36,9 @@ while ((line = Console.ReadLine()) != null)
 			foreach (GameObject g in Engine.Objects.ToList()) g.SendMessage("OnApplicationPause");
 			break;
 		case "send":
-			Engine.Objects.First(g => g.name == w[1]).SendMessage(w[2]);
+			GameObject target = w.Length > 2 ? Engine.Objects.FirstOrDefault(g => g.name == w[1]) : null;
+			if (target) target.SendMessage(w[2]);
+			else Console.WriteLine("send OBJECT METHOD: no such object in this scene");
 			break;
 		case "screen":
 			foreach (Drawn d in Engine.Drawn) Console.WriteLine("  " + d);

@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 
 namespace UnityStandIn
 {
-	// One GUI.DrawTexture or GUI.Button of the last frame.
+	// One GUI.DrawTexture, GUI.Button or GUI.BeginGroup of the last frame.
 	public struct Drawn
 	{
 		public string Kind, Name, Skin;

@@ -13,6 +13,7 @@ namespace UnityEngine
 	public enum KeyCode { None = 0, Escape = 27 }
 	public enum RuntimePlatform { IPhonePlayer, Android }
 	public enum iPhoneMovieControlMode { Full }
+	public enum EventType { Repaint }
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Time
@@ -91,6 +92,13 @@ namespace UnityEngine
 
 		public static void BeginGroup(Rect r) { Record("group", "", r); groups.Push(offset); offset = new Vector2(offset.x + r.x, offset.y + r.y); }
 		public static void EndGroup() { offset = groups.Pop(); }
+	}
+
+	// The one OnGUI pass a frame is the repaint.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
 	}
 
 	public static class GUIUtility

@@ -162,9 +162,9 @@ public class Common : MonoBehaviour {
 		isHaveFish[2]=PlayerPrefs.GetInt(HAVEFISH_KEY+"2",0);
 		
 		
-		if(Screen.width==240)
+		if(Screen.width<320)
 			iScreenSize=0.5f;
-		else if(Screen.width==320) 
+		else if(Screen.width<480) 
 			iScreenSize=0.65f;
 		else if(Screen.width>=480&&Screen.width<640)
 			iScreenSize=1f;

@@ -14,7 +14,7 @@ public class nianyu : MonoBehaviour {
 			if(rigidbody.velocity.y>0)
 				transform.position=new Vector3(transform.position.x,transform.position.y+main.GetFishMoveH(),transform.position.z);
 			else
-				rigidbody.velocity=new Vector3(rigidbody.velocity.x,rigidbody.velocity.y-2,rigidbody.velocity.z);
+				rigidbody.velocity=new Vector3(rigidbody.velocity.x,rigidbody.velocity.y-100*Time.deltaTime,rigidbody.velocity.z);
 			if(transform.position.y<main.GetDeadY()-10)
 				gameObject.SetActiveRecursively(false);
 		}

@@ -161,7 +161,7 @@ public class MainMenuScript : MonoBehaviour {
 					Fish iFishState=(Fish)iFish.GetComponent("Fish");
 					iFishState.delSpeedupEffect();
 					Destroy(iFish.gameObject);
-					return;
+					break;
 				}
 			}
 			//处理返回

@@ -160,7 +160,7 @@ public class GameGUI : MonoBehaviour {
 				{
 					//绘制爆炸的狗
 					GUI.skin = speedupGUISkin;
-					iTimeTmp += Time.deltaTime;
+					if(Event.current.type == EventType.Repaint) iTimeTmp += Time.deltaTime;
 					if(iTimeTmp > 0.5f)
 					{
 						iTimeTmp = 0;
@@ -174,7 +174,7 @@ public class GameGUI : MonoBehaviour {
 						main.speedupNum = 0;
 						main.PlayerAudio(GameControl.AUDIOS.BUTTON);
 					}
-					iGouyuTime += Time.deltaTime;
+					if(Event.current.type == EventType.Repaint) iGouyuTime += Time.deltaTime;
 					if(iGouyuTime > 0.5f)
 					{
 						iGouyuTime = 0;
@@ -386,7 +386,7 @@ public class GameGUI : MonoBehaviour {
 		int speedupW = (int)(speedupGUI0.width * Common.iScreenSize);
 		int speedupH = (int)(speedupGUI0.height * Common.iScreenSize);
 		int speedupX = (int)(Screen.width - 5 * Common.iScreenSize - speedupW);
-		int speedupY = (int)(10* Common.iScreenSize + Common.adbH);
+		int speedupY = Common.adbH;
 		
 		if(main.GetModel () == GameControl.GameModel.MODEL_O)
 		{
@@ -427,7 +427,7 @@ public class GameGUI : MonoBehaviour {
 	{
 		if(gongxiTime > 0)
 		{
-			gongxiTime -= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) gongxiTime -= Time.deltaTime;
 			if(gongxiTime <= 0) gongxiTime = 0;
 			float fPos = 28 * Common.iScreenSize;
 			float gx = (Screen.width - gongxi.width * Common.iScreenSize - fPos * 4 - mi.width * Common.iScreenSize)/2;
@@ -463,7 +463,7 @@ public class GameGUI : MonoBehaviour {
 			GUI.DrawTexture (new Rect (Screen.width / 2 - tips [tipsIndex].width / 2 * Common.iScreenSize, Screen.height / 6, tips [tipsIndex].width * Common.iScreenSize, tips [tipsIndex].height * Common.iScreenSize),tips[this.tipsIndex]);
 			iAlp = 1;
 			col = GUI.color;
-			col.r = iAlp;
+			col.a = iAlp;
 			GUI.color = col;
 		}
 	}

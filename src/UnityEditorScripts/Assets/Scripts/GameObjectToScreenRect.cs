@@ -49,7 +49,7 @@ public class GameObjectToScreenRect : MonoBehaviour
     public virtual void  setAim(Rect rect)
     {
         this.isStart = true;
-        this.iAimRect = new Rect(rect.x,Screen.height - rect.y, rect.width, rect.height);
+        this.iAimRect = new Rect(rect.x,Screen.height - rect.y - rect.height, rect.width, rect.height);
         this.iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, (float)0));
         this.iAimPosition.z = 0;
     }

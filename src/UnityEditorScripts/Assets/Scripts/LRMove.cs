@@ -23,7 +23,7 @@ public class LRMove : MonoBehaviour
     public virtual void Update()
     {
         if (dir) ((Component)this).transform.Translate(iSpeed * Time.deltaTime, (float)0, (float)0); else ((Component)this).transform.Translate(-iSpeed * Time.deltaTime, (float)0, (float)0);
-        if ((((Component)this).transform.position.x - orgX > dis) || (((Component)this).transform.position.x - orgX < -dis))
+        if (((((Component)this).transform.position.x - orgX > dis) || (((Component)this).transform.position.x - orgX < -dis)) && dir == (((Component)this).transform.position.x - orgX > 0))
         {
             dir = !dir;
         }
