@@ -68,11 +68,16 @@ public class WorldTests : GameTest
 			for (int i = 0; i < 40 && item; i++, Frames(1)) p = Camera.main.WorldToScreenPoint(item.transform.position);
 			if (left.HasValue) Assert.True(left.Value ? p.x < 200 : p.x > 280, kind + " x " + p.x);
 			Assert.True(top ? p.y > Screen.height * 0.7f : p.y < Screen.height * 0.3f, kind + " y " + p.y);
-			// an item given another kind turns as that kind does: a coin becomes a net lying flat, a net a coin standing up
-			var other = (GameObject)Object.Instantiate(gc.itemPreabs[kind == 4 ? 1 : 3], Vector3.zero, Quaternion.identity);
-			((Item)other.GetComponent("Item")).SetItemType(kind == 4 ? ItemType.ITEM_TONGQIAN : ItemType.ITEM_YUWANG);
-			Assert.Equal(1, kind == 4 ? other.transform.up.y : other.transform.up.z, 3);
 		}
+		// an item given another kind turns as that kind does: a coin made a net lies flat, a net made a coin stands up
+		Transform Made(int prefab, ItemType type)
+		{
+			var other = (GameObject)Object.Instantiate(Find<GameControl>().itemPreabs[prefab], Vector3.zero, Quaternion.identity);
+			((Item)other.GetComponent("Item")).SetItemType(type);
+			return other.transform;
+		}
+		Assert.Equal(1, Made(3, ItemType.ITEM_YUWANG).up.z, 3);
+		Assert.Equal(1, Made(1, ItemType.ITEM_TONGQIAN).up.y, 3);
 	}
 
 	[Fact]
