@@ -23,12 +23,12 @@ public class Dragon : MonoBehaviour {
 	
 		public virtual void  SetState (DragonState  aState) {state = aState;
 			if (state == DragonState.FLY)
-				(rigidbody).AddForce(new Vector3(0,1200,0));
+				rigidbody.AddForce(new Vector3(0,1200,0));
 			else
 			{
-				Vector3 vel = (rigidbody).velocity;
+				Vector3 vel = rigidbody.velocity;
 				vel.y = 0;
-				(rigidbody).velocity = vel;
+				rigidbody.velocity = vel;
 			}
 			
 		
@@ -36,7 +36,7 @@ public class Dragon : MonoBehaviour {
 			index = 0;
 	
 			
-			(renderer).material.mainTexture = appear[index];
+			renderer.material.mainTexture = appear[index];
 		}
 		
 		
@@ -44,7 +44,7 @@ public class Dragon : MonoBehaviour {
 		// Update is called once per frame
 		public virtual void Update ()
 	
-		{	accum += (Time.deltaTime);
+		{	accum += Time.deltaTime;
 			
 			
 			
@@ -67,8 +67,8 @@ public class Dragon : MonoBehaviour {
 				}
 				else
 			
-				if ((renderer).material.mainTexture != appear[index])
-					(renderer).material.mainTexture = appear[index];
+				if (renderer.material.mainTexture != appear[index])
+					renderer.material.mainTexture = appear[index];
 			
 			} else {
 		
@@ -79,8 +79,8 @@ public class Dragon : MonoBehaviour {
 					accum = 0;
 				}
 			
-				if ((renderer).material.mainTexture != fly[index])
-					(renderer).material.mainTexture = fly[index];
+				if (renderer.material.mainTexture != fly[index])
+					renderer.material.mainTexture = fly[index];
 			}
 				
 			

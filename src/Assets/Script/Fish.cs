@@ -74,7 +74,7 @@ public class Fish : MonoBehaviour {
 		effectPos.z=1;
 		speedupG.transform.position = effectPos;
 		
-		 (transform).rigidbody.AddForce(new Vector3(0,-10,0));
+		 transform.rigidbody.AddForce(new Vector3(0,-10,0));
 		 switch (iState)
 		 {	case FISH_STATE.READY_JUMP:	//准备起跳状态
 		 		Jump(iCol,true);
@@ -356,20 +356,20 @@ public class Fish : MonoBehaviour {
 	public virtual void ReadyJump()
     {
     	iState=FISH_STATE.READY_JUMP;
-    	Vector3 vel = (transform).rigidbody.velocity;
+    	Vector3 vel = transform.rigidbody.velocity;
     	vel.y=0;
-    	(transform).rigidbody.velocity = vel;
+    	transform.rigidbody.velocity = vel;
     	fishAnimation.CrossFade("readyJump");
     }
 	public virtual void Jump (Collider col,bool front )
     {       iRoationA=360;
     	iState=FISH_STATE.UP;
     	fishAnimation.CrossFade("readyJump");
-		Vector3 vel = (transform).rigidbody.velocity;
+		Vector3 vel = transform.rigidbody.velocity;
 		vel.x=0;
 		vel.y=0;
 		vel.z=0;
-		(transform).rigidbody.velocity = vel;
+		transform.rigidbody.velocity = vel;
 		if (col!=null)
 		{	float tempForce=iForce[Common.curFish];
 			if (main.speedupTime>0 || main.isSpeedUPBoard)
@@ -382,13 +382,13 @@ public class Fish : MonoBehaviour {
 			else 
 				SetSpeedUP(false);
 			if (front)
-				(transform).rigidbody.AddForce(
+				transform.rigidbody.AddForce(
 						new Vector3(
 							tempForce*Mathf.Cos((col.transform.parent.gameObject.transform.eulerAngles.z+90)/57.29578F),
 							tempForce*Mathf.Sin((col.transform.parent.gameObject.transform.eulerAngles.z+90)/57.29578F),0
 						));
 			else
-				(transform).rigidbody.AddForce(
+				transform.rigidbody.AddForce(
 						new Vector3(
 							tempForce*Mathf.Cos((col.transform.parent.gameObject.transform.eulerAngles.z-90)/57.29578F),
 							tempForce*Mathf.Sin((col.transform.parent.gameObject.transform.eulerAngles.z-90)/57.29578F),0
@@ -397,7 +397,7 @@ public class Fish : MonoBehaviour {
 			main.SpeedUPBoardCount();
 		}		
 		else
-			(transform).rigidbody.AddForce(new Vector3(0,iForce[Common.curFish],0));
+			transform.rigidbody.AddForce(new Vector3(0,iForce[Common.curFish],0));
 		if (main.speedupTime>0)
 			main.ToShock(-1);
 		else

@@ -260,16 +260,16 @@ public class GameControl : MonoBehaviour
 		springBoard2D=springBoard2D0;
 		springBoard=springBoards[0];		
 		//nian yu
-		GameObject obj1=(GameObject)GameObject.Instantiate(nianyuPreab,new Vector3(((float)(0)),((float)(0)),((float)(0))),Quaternion.identity);
+		GameObject obj1=(GameObject)GameObject.Instantiate(nianyuPreab,new Vector3(0,0,0),Quaternion.identity);
 		iNianyu=(nianyu)obj1.GetComponent("nianyu");
 		//ganTanHao
-		gantanhao1=(GameObject)GameObject.Instantiate(gantanhaoPreab,new Vector3(((float)(0)),((float)(0)),((float)(0))),Quaternion.identity);
+		gantanhao1=(GameObject)GameObject.Instantiate(gantanhaoPreab,new Vector3(0,0,0),Quaternion.identity);
 		gantanhao1.SetActiveRecursively(false);
-		gantanhao2=(GameObject)GameObject.Instantiate(gantanhaoPreab,new Vector3(((float)(0)),((float)(0)),((float)(0))),Quaternion.identity);
+		gantanhao2=(GameObject)GameObject.Instantiate(gantanhaoPreab,new Vector3(0,0,0),Quaternion.identity);
 		gantanhao2.SetActiveRecursively(false);
 		//feng
-		fengLeft=(GameObject)GameObject.Instantiate(fengLeftPreab,new Vector3(((float)(15)),((float)(0)),((float)(0))),Quaternion.identity);
-		fengRight=(GameObject)GameObject.Instantiate(fengRightPreab,new Vector3(((float)(-15)),((float)(0)),((float)(0))),Quaternion.identity);
+		fengLeft=(GameObject)GameObject.Instantiate(fengLeftPreab,new Vector3(15,0,0),Quaternion.identity);
+		fengRight=(GameObject)GameObject.Instantiate(fengRightPreab,new Vector3(-15,0,0),Quaternion.identity);
 		fengLeft.SetActiveRecursively(false);
 		fengRight.SetActiveRecursively(false);
 		//music 
@@ -1551,9 +1551,9 @@ public class GameControl : MonoBehaviour
 			{
 				//walls
 				int m321reboxes=UnityEngine.Random.Range(2,5);
-				Vector3 pos1=new Vector3(((float)(0)),nextBarrier,((float)(0)));
+				Vector3 pos1=new Vector3(0,nextBarrier,0);
 				Transform node1=null;
-				node1=(Transform)((Transform)GameObject.Instantiate(barrier[m321reboxes].transform,pos1,Quaternion.identity));
+				node1=(Transform)GameObject.Instantiate(barrier[m321reboxes].transform,pos1,Quaternion.identity);
 				for (int i=0;i<node1.GetChildCount();i++)
 				{
 					Transform node2=null;
@@ -1575,10 +1575,10 @@ public class GameControl : MonoBehaviour
 			else if (rb<=(ipre[0]+ipre[1]+ipre[2])) // 2 is speed
 			{
 				float tempX=UnityEngine.Random.Range(-10f,10f);
-				Vector3 pos1=new Vector3(tempX,nextBarrier,((float)(0)));
+				Vector3 pos1=new Vector3(tempX,nextBarrier,0);
 				Transform node1=null;
 				float t;
-				node1=(Transform)((Transform)GameObject.Instantiate(barrier[0].transform,pos1,Quaternion.identity));
+				node1=(Transform)GameObject.Instantiate(barrier[0].transform,pos1,Quaternion.identity);
 				t=UnityEngine.Random.Range(1f,2f);
 				node1.localScale=new Vector3(node1.localScale.x*t,node1.localScale.y*t,node1.localScale.z);
 				if (UnityEngine.Random.Range(0,2)!=0)
@@ -1615,8 +1615,8 @@ public class GameControl : MonoBehaviour
 				{
 				    ts+=UnityEngine.Random.Range(30f,60f);
 				    float tempX=UnityEngine.Random.Range(-10f,10f);
-				    Vector3 pos1=new Vector3(tempX,nextBarrier+ts,((float)(0)));
-			  		Transform node1=(Transform)((Transform)GameObject.Instantiate(barrier[1].transform,pos1,Quaternion.Euler(new Vector3(((float)(0)),((float)(0)),((float)(180)))))); 
+				    Vector3 pos1=new Vector3(tempX,nextBarrier+ts,0);
+			  		Transform node1=(Transform)GameObject.Instantiate(barrier[1].transform,pos1,Quaternion.Euler(new Vector3(0,0,180))); 
 				  	barrierList.Add(node1);
 				}			
 			}

@@ -302,7 +302,7 @@ public class GameGUI : MonoBehaviour {
 			GUI.skin = nullSkin;
 			if(Common.OpenPingJia && GUI.Button(new Rect(fx + (pop_bg.width - recoderAnimation[itemp].width - 40) * Common.iScreenSize,fy + 80 * Common.iScreenSize,xin.width * Common.iScreenSize,xin.height * Common.iScreenSize),xin))
 			{
-				pingjia = (Texture2D)(Resources.Load("pingjia"));
+				pingjia = (Texture2D)Resources.Load("pingjia");
 				main.iState = GameControl.GameState.STATE_PINGJIA;
 			}
 			
@@ -480,7 +480,7 @@ public class GameGUI : MonoBehaviour {
 
 	public virtual void LoadGameLevelSussce()
 	{
-		gameLevelBName = (Texture2D)(Resources.Load ("game_levelB"+(Common.iCurGameLevel+1)));
+		gameLevelBName = (Texture2D)Resources.Load ("game_levelB"+(Common.iCurGameLevel+1));
 	}
 
 	public virtual void Main()

@@ -22,21 +22,21 @@ public class GameObjectToScreenRect : MonoBehaviour
 
     public virtual void Awake()
     {
-        main = ((GameControl)(GameObject.FindWithTag("GameControl").GetComponent("GameControl")));
+        main = (GameControl)GameObject.FindWithTag("GameControl").GetComponent("GameControl");
     }
 
     public virtual void Update()
     {
         if (isStart)
         {
-            iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, ((Component)this).transform.position.z - Camera.main.transform.position.z));
+            iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, transform.position.z - Camera.main.transform.position.z));
             iAimPosition.z = 0;
-            ((Component)this).transform.up = Vector3.RotateTowards(((Component)this).transform.up, iAimPosition - ((Component)this).transform.position, 0.6f, Time.deltaTime);
-            ((Component)this).transform.Translate((float)0, this.iSpeed * Time.deltaTime, (float)0);
+            transform.up = Vector3.RotateTowards(transform.up, iAimPosition - transform.position, 0.6f, Time.deltaTime);
+            transform.Translate(0, this.iSpeed * Time.deltaTime, 0);
             Vector3 v;
             Vector2 v2;
-            ((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, (float)(((Component)this).transform.position.y + this.main.GetFishMoveH()), ((Component)this).transform.position.z);
-            v = Camera.main.WorldToScreenPoint(((Component)this).transform.position);
+            transform.position = new Vector3(transform.position.x, transform.position.y + this.main.GetFishMoveH(), transform.position.z);
+            v = Camera.main.WorldToScreenPoint(transform.position);
             v2 = new Vector2(v.x, v.y);
             if (this.iAimRect.Contains(v2))
             {
@@ -50,7 +50,7 @@ public class GameObjectToScreenRect : MonoBehaviour
     {
         this.isStart = true;
         this.iAimRect = new Rect(rect.x,Screen.height - rect.y - rect.height, rect.width, rect.height);
-        this.iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, (float)0));
+        this.iAimPosition = Camera.main.ScreenToWorldPoint(new Vector3(this.iAimRect.x + this.iAimRect.width / 2, this.iAimRect.y, 0));
         this.iAimPosition.z = 0;
     }
 

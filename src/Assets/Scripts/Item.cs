@@ -19,10 +19,10 @@ public class Item : MonoBehaviour
 
     public virtual void Awake()
     {
-        main = ((GameControl)GameObject.FindWithTag("GameControl").GetComponent("GameControl"));
-        gameGUI = ((GameGUI)GameObject.FindWithTag("GameGUI").GetComponent("GameGUI"));
+        main = (GameControl)GameObject.FindWithTag("GameControl").GetComponent("GameControl");
+        gameGUI = (GameGUI)GameObject.FindWithTag("GameGUI").GetComponent("GameGUI");
         this.iState = ItemState.IDLE;
-        this.iAimRect = ((GameObjectToScreenRect)gameObject.AddComponent("GameObjectToScreenRect"));
+        this.iAimRect = (GameObjectToScreenRect)gameObject.AddComponent("GameObjectToScreenRect");
     }
 
     public virtual void SetItemType(ItemType aType)
@@ -31,19 +31,19 @@ public class Item : MonoBehaviour
         if (aType != ItemType.ITEM_GOUYU & aType != ItemType.ITEM_TONGQIAN & aType != ItemType.ITEM_YINYUANBAO & aType != ItemType.ITEM_JINYUANBAO) 
         {
             var tx = -90;
-            Vector3 v = ((Component)this).transform.localEulerAngles;
+            Vector3 v = transform.localEulerAngles;
             v.x = tx;
-            ((Component)this).transform.localEulerAngles = v;
+            transform.localEulerAngles = v;
             var tz = 180;
-            Vector3 v3 = ((Component)this).transform.localEulerAngles;
+            Vector3 v3 = transform.localEulerAngles;
             v3.z = tz;
-            ((Component)this).transform.localEulerAngles = v3;
+            transform.localEulerAngles = v3;
         }
         this.iType = aType;
         if (this.iType == ItemType.ITEM_LONG | this.iType == ItemType.ITEM_YUWANG)
         {
-            iCaiDai = ((Transform)UnityEngine.Object.Instantiate(main.caiDai.transform, ((Component)this).transform.position, Quaternion.Euler(new Vector3(270,(float)0,(float)0))));
-            iCaiDai.parent = ((Component)this).transform;
+            iCaiDai = (Transform)UnityEngine.Object.Instantiate(main.caiDai.transform, transform.position, Quaternion.Euler(new Vector3(270,0,0)));
+            iCaiDai.parent = transform;
         }
     }
 

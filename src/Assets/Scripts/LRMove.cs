@@ -17,13 +17,13 @@ public class LRMove : MonoBehaviour
 
     public virtual void Awake()
     {
-        orgX = ((Component)this).transform.position.x;
+        orgX = transform.position.x;
     }
 
     public virtual void Update()
     {
-        if (dir) ((Component)this).transform.Translate(iSpeed * Time.deltaTime, (float)0, (float)0); else ((Component)this).transform.Translate(-iSpeed * Time.deltaTime, (float)0, (float)0);
-        if (((((Component)this).transform.position.x - orgX > dis) || (((Component)this).transform.position.x - orgX < -dis)) && dir == (((Component)this).transform.position.x - orgX > 0))
+        if (dir) transform.Translate(iSpeed * Time.deltaTime, 0, 0); else transform.Translate(-iSpeed * Time.deltaTime, 0, 0);
+        if (((transform.position.x - orgX > dis) || (transform.position.x - orgX < -dis)) && dir == (transform.position.x - orgX > 0))
         {
             dir = !dir;
         }

@@ -32,9 +32,9 @@ public class Loading : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), bg0);
-        GUI.DrawTexture(new Rect((float)(Screen.width / 2 - bg.width / 2 * Common.iScreenSize), (float)(Screen.height / 2 - bg.height / 2 * Common.iScreenSize), (float)(bg.width * Common.iScreenSize), (float)(bg.height * Common.iScreenSize)), bg);
-        GUI.DrawTexture(new Rect((float)(Screen.width / 2 - conrents[iConrentsIndex].width / 2 * Common.iScreenSize), (float)(Screen.height / 2 - conrents[iConrentsIndex].height / 2 * Common.iScreenSize), (float)(conrents[iConrentsIndex].width * Common.iScreenSize), (float)(conrents[iConrentsIndex].height * Common.iScreenSize)), conrents[iConrentsIndex]);
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bg0);
+        GUI.DrawTexture(new Rect(Screen.width / 2 - bg.width / 2 * Common.iScreenSize, Screen.height / 2 - bg.height / 2 * Common.iScreenSize, bg.width * Common.iScreenSize, bg.height * Common.iScreenSize), bg);
+        GUI.DrawTexture(new Rect(Screen.width / 2 - conrents[iConrentsIndex].width / 2 * Common.iScreenSize, Screen.height / 2 - conrents[iConrentsIndex].height / 2 * Common.iScreenSize, conrents[iConrentsIndex].width * Common.iScreenSize, conrents[iConrentsIndex].height * Common.iScreenSize), conrents[iConrentsIndex]);
     }
 
     public static void  AddConrentsIndex()

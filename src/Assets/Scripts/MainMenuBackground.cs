@@ -15,7 +15,7 @@ public class MainMenuBackground : MonoBehaviour
     public virtual void Update()
     {
         var index = (int)(Time.time * framesPerSecond % this.backgrounFrame.Length);
-        if (((Component)this).renderer.material.mainTexture != this.backgrounFrame[index]) ((Component)this).renderer.material.mainTexture = this.backgrounFrame[index];
+        if (renderer.material.mainTexture != this.backgrounFrame[index]) renderer.material.mainTexture = this.backgrounFrame[index];
     }
 
     public virtual void Main()

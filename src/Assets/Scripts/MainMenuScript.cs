@@ -703,7 +703,7 @@ public class MainMenuScript : MonoBehaviour {
 					if(GUI.Button(new Rect(_x, SetValue,iButtonImage.width*scale,iButtonImage.height*scale), string.Empty)) 
 					if(iState==MenuState.STATE_LEVEL_SELECTED && (int)iCurState!=0){
 						Common.iCurGameLevel=iLevel;
-						Common.GAME_MODEL=(GameControl.GameModel)System.Enum.ToObject(typeof(GameControl.GameModel), Common.GAME_LEVEL_MODELS[iLevel]);
+						Common.GAME_MODEL=(GameControl.GameModel)Common.GAME_LEVEL_MODELS[iLevel];
 						iState=MenuState.STATE_LEVEL;
 						bottonAudio();
 					}
