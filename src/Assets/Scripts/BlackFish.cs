@@ -7,9 +7,8 @@ public class BlackFish : Fish {
 		fishAnimation = (Animation)GetComponentInChildren(typeof(Animation));
 		speedupG=(GameObject)Instantiate(speedupEffect,new Vector3(1,3,1),Quaternion.identity);
 		
-		float tmpF = speedupG.transform.position.y-10f;
 		Vector3 tmpV=speedupG.transform.position;
-		tmpV.y=tmpF;
+		tmpV.y-=10f;
 		speedupG.transform.position=tmpV;
 		speedupG.SetActiveRecursively(false);
 	}

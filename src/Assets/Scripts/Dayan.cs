@@ -35,9 +35,8 @@ public class Dayan : MonoBehaviour {
 		}
 		iOrgY=Random.Range(8f,18f);
 		
-		float tmpZ=5;
 		var off =transform.position;
-		off.z= tmpZ;
+		off.z= 5;
 		transform.position = off;
 	}
 }

@@ -13,14 +13,12 @@ public class IosCall : MonoBehaviour
 
     public virtual void SetAdbH()
     {
-        var iAdbH = 80f;
-        Common.adbHB = (int)iAdbH;
+        Common.adbHB = 80;
     }
 
     public virtual void ClearAdbH()
     {
-        var iAdbH = 0;
-        Common.adbHB = (int)iAdbH;
+        Common.adbHB = 0;
     }
 
     public virtual void Main()

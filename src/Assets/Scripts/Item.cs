@@ -30,13 +30,11 @@ public class Item : MonoBehaviour
         Transform iCaiDai;
         if (aType != ItemType.ITEM_GOUYU & aType != ItemType.ITEM_TONGQIAN & aType != ItemType.ITEM_YINYUANBAO & aType != ItemType.ITEM_JINYUANBAO) 
         {
-            var tx = -90;
             Vector3 v = transform.localEulerAngles;
-            v.x = tx;
+            v.x = -90;
             transform.localEulerAngles = v;
-            var tz = 180;
             Vector3 v3 = transform.localEulerAngles;
-            v3.z = tz;
+            v3.z = 180;
             transform.localEulerAngles = v3;
         }
         this.iType = aType;
