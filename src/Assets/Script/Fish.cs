@@ -384,14 +384,14 @@ public class Fish : MonoBehaviour {
 			if (front)
 				transform.rigidbody.AddForce(
 						new Vector3(
-							tempForce*Mathf.Cos((col.transform.parent.gameObject.transform.eulerAngles.z+90)/57.29578F),
-							tempForce*Mathf.Sin((col.transform.parent.gameObject.transform.eulerAngles.z+90)/57.29578F),0
+							tempForce*Mathf.Cos((col.transform.parent.gameObject.transform.eulerAngles.z+90)/Mathf.Rad2Deg),
+							tempForce*Mathf.Sin((col.transform.parent.gameObject.transform.eulerAngles.z+90)/Mathf.Rad2Deg),0
 						));
 			else
 				transform.rigidbody.AddForce(
 						new Vector3(
-							tempForce*Mathf.Cos((col.transform.parent.gameObject.transform.eulerAngles.z-90)/57.29578F),
-							tempForce*Mathf.Sin((col.transform.parent.gameObject.transform.eulerAngles.z-90)/57.29578F),0
+							tempForce*Mathf.Cos((col.transform.parent.gameObject.transform.eulerAngles.z-90)/Mathf.Rad2Deg),
+							tempForce*Mathf.Sin((col.transform.parent.gameObject.transform.eulerAngles.z-90)/Mathf.Rad2Deg),0
 						));
 			main.DestroySpringBoard(col.transform.parent.gameObject);
 			main.SpeedUPBoardCount();

@@ -113,7 +113,7 @@ public class BlackFish : Fish {
 			else if(rand<3){tmpF=120;}
 			
 			rigidbody.velocity=new Vector3(0,0,0);
-			rigidbody.AddForce(new Vector3((iForce[Common.curFish]+1000)*Mathf.Cos((tmpF)/57.2957795f),(iForce[Common.curFish]+1000)*Mathf.Sin((tmpF)/57.2957795f),0),ForceMode.Force);
+			rigidbody.AddForce(new Vector3((iForce[Common.curFish]+1000)*Mathf.Cos((tmpF)/Mathf.Rad2Deg),(iForce[Common.curFish]+1000)*Mathf.Sin((tmpF)/Mathf.Rad2Deg),0),ForceMode.Force);
 		}
 	}
 	public override void AddDeadNum() {

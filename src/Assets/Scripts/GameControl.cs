@@ -199,7 +199,7 @@ public class GameControl : MonoBehaviour
 	public float deg;
 	
 	public virtual void Awake(){
-		readyTime=3;
+		readyTime=Common.ReadyTime;
 		resultMoney=0;
 		model=Common.GAME_MODEL;
 		iState=GameState.STATE_HELP;

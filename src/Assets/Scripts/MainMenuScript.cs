@@ -701,7 +701,7 @@ public class MainMenuScript : MonoBehaviour {
 				//绘制按钮
 				if(iState==MenuState.STATE_LEVEL_SELECTED) {					GUI.skin = noBGSkin;
 					if(GUI.Button(new Rect(_x, SetValue,iButtonImage.width*scale,iButtonImage.height*scale), string.Empty)) 
-					if(iState==MenuState.STATE_LEVEL_SELECTED && (int)iCurState!=0){
+					if(iState==MenuState.STATE_LEVEL_SELECTED && iCurState!=GAME_LEVEL_STATE.LOCK){
 						Common.iCurGameLevel=iLevel;
 						Common.GAME_MODEL=(GameControl.GameModel)Common.GAME_LEVEL_MODELS[iLevel];
 						iState=MenuState.STATE_LEVEL;
@@ -710,7 +710,7 @@ public class MainMenuScript : MonoBehaviour {
 				}
 				GUI.DrawTexture(new Rect(_x, SetValue,iButtonImage.width*scale,iButtonImage.height*scale), iButtonImage); 
 				//绘制文本
-				if((int)iCurState!=0){
+				if(iCurState!=GAME_LEVEL_STATE.LOCK){
 					SetValue+=(gameLevelState[0].height-gameLevelNames[iLevel].height)/2*scale;
 					GUI.DrawTexture(new Rect(_x+10*Common.iScreenSize,SetValue,gameLevelNames[iLevel].width*scale,gameLevelNames[iLevel].height*scale), gameLevelNames[iLevel]);
 				}
