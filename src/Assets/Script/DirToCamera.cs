@@ -4,7 +4,7 @@ using UnityEngine;
 public class DirToCamera : MonoBehaviour {
 	GameObject gameCamera;
     [System.NonSerialized]
-    public static int f;
+    public static int iResetCount;
 	// Use this for initialization
 	public virtual void Awake () {
 		gameCamera=GameObject.FindWithTag("MainCamera");
@@ -26,6 +26,6 @@ public class DirToCamera : MonoBehaviour {
         rot = transform.rotation;
         rot.z = 0;
         transform.rotation = rot;
-        f++;
+        iResetCount++;
     }
 }

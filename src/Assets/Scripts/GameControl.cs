@@ -651,8 +651,8 @@ public class GameControl : MonoBehaviour
 						}
 						if (zhiTime<=0 && dragon.gameObject.active==true && fish.gameObject.active==false)
 						{
-							Dragon tback=(Dragon)dragon.gameObject.GetComponent("Dragon");
-							tback.SetState(Dragon.DragonState.APPEAR);
+							Dragon tdrag=(Dragon)dragon.gameObject.GetComponent("Dragon");
+							tdrag.SetState(Dragon.DragonState.APPEAR);
 							dragon.gameObject.SetActiveRecursively(false);
 							fish.gameObject.SetActiveRecursively(true);
 							fish.position=dragon.position;
@@ -1550,10 +1550,10 @@ public class GameControl : MonoBehaviour
 			if (rb<=ipre[0]) //case 0:
 			{
 				//walls
-				int m321reboxes=UnityEngine.Random.Range(2,5);
+				int wallIndex=UnityEngine.Random.Range(2,5);
 				Vector3 pos1=new Vector3(0,nextBarrier,0);
 				Transform node1=null;
-				node1=(Transform)GameObject.Instantiate(barrier[m321reboxes].transform,pos1,Quaternion.identity);
+				node1=(Transform)GameObject.Instantiate(barrier[wallIndex].transform,pos1,Quaternion.identity);
 				for (int i=0;i<node1.GetChildCount();i++)
 				{
 					Transform node2=null;

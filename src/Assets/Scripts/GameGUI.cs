@@ -73,8 +73,8 @@ public class GameGUI : MonoBehaviour {
 	private int gongxiMi;	//显示米数
 	private int moneyNumIndex;	//数字的亮度索引
 	private float moneyTime;	//数字改变时间
-	private float iTimeTmp;	//时间缓存
-	private int isTmp;		//提示页面缓存
+	private float iGouyuIndexTime;	//狗鱼动画时间
+	private int gouyuIndex;		//狗鱼动画帧
 	public Texture2D[] gouyuH;	//狗鱼
 	public int gouyuHIndex;
 	public float iGouyuTime;
@@ -160,14 +160,14 @@ public class GameGUI : MonoBehaviour {
 				{
 					//绘制爆炸的狗
 					GUI.skin = speedupGUISkin;
-					if(Event.current.type == EventType.Repaint) iTimeTmp += Time.deltaTime;
-					if(iTimeTmp > 0.5f)
+					if(Event.current.type == EventType.Repaint) iGouyuIndexTime += Time.deltaTime;
+					if(iGouyuIndexTime > 0.5f)
 					{
-						iTimeTmp = 0;
-						isTmp ++;
-						if(isTmp > 3) isTmp = 0;
+						iGouyuIndexTime = 0;
+						gouyuIndex ++;
+						if(gouyuIndex > 3) gouyuIndex = 0;
 					}
-					GUI.DrawTexture(new Rect(speedupX - (gouyu[isTmp].width - speedupGUI0.width)/2 * Common.iScreenSize,speedupY - (gouyu[isTmp].height - speedupGUI0.height)/2 * Common.iScreenSize,gouyu[isTmp].width * Common.iScreenSize,gouyu[isTmp].height * Common.iScreenSize),gouyu[isTmp]);
+					GUI.DrawTexture(new Rect(speedupX - (gouyu[gouyuIndex].width - speedupGUI0.width)/2 * Common.iScreenSize,speedupY - (gouyu[gouyuIndex].height - speedupGUI0.height)/2 * Common.iScreenSize,gouyu[gouyuIndex].width * Common.iScreenSize,gouyu[gouyuIndex].height * Common.iScreenSize),gouyu[gouyuIndex]);
 					if(GUI.Button(new Rect(speedupX,speedupY,speedupW,speedupH),string.Empty))
 					{
 						main.Speedup();

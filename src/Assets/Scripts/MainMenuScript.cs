@@ -281,29 +281,29 @@ public class MainMenuScript : MonoBehaviour {
 			//开始游戏
 			float iSpace=59*iNewScale;
 			float Hight=58*iNewScale;
-			float Width=(Screen.width-GUILanguage[1].width*iNewScale) / 2;
+			float X=(Screen.width-GUILanguage[1].width*iNewScale) / 2;
 			float Y=Screen.height/2+(Screen.height/2-GUILanguage[1].height*iNewScale)/2-50*iNewScale+iSpace/2;
 			float iWidth=GUILanguage[1].width*iNewScale;
 			float iHight=GUILanguage[1].height*iNewScale;
 			if(Common.iScreenSize==1f) {
 			} else Y+=25;
 			//开始游戏
-			if(GUI.Button(new Rect(Width,Y,iWidth,Hight), string.Empty)) {
+			if(GUI.Button(new Rect(X,Y,iWidth,Hight), string.Empty)) {
 				iState = MenuState.STATE_SELECT_FISH;
 				bottonAudio();
 			//商店
-            } else if (GUI.Button(new Rect(Width, Y + iSpace * 1, iWidth, Hight), string.Empty))
+            } else if (GUI.Button(new Rect(X, Y + iSpace * 1, iWidth, Hight), string.Empty))
             {
                 iState = MenuState.STATE_SHOP;
 				iYSpeed=-30;
 				bottonAudio();
 			//游戏设置
-            } else if (GUI.Button(new Rect(Width, Y + iSpace * 2, iWidth, Hight), string.Empty))
+            } else if (GUI.Button(new Rect(X, Y + iSpace * 2, iWidth, Hight), string.Empty))
             {
                 iState = MenuState.STATE_SET;
 				bottonAudio();
 			//游戏介绍
-            } else if (GUI.Button(new Rect(Width, Y + iSpace * 3, iWidth, Hight), string.Empty))
+            } else if (GUI.Button(new Rect(X, Y + iSpace * 3, iWidth, Hight), string.Empty))
             {
                 iState = MenuState.STATE_HELP;
 				helpIndex=0;
@@ -317,7 +317,7 @@ public class MainMenuScript : MonoBehaviour {
 					AdunionUnityIns.Instance.ShowFullScreenAdCs("gamedefault");
 				} else Application.OpenURL("http://www.moregames.example/more.html");
 			}
-			GUI.DrawTexture(new Rect(Width,Y,iWidth,iHight), GUILanguage[1]);
+			GUI.DrawTexture(new Rect(X,Y,iWidth,iHight), GUILanguage[1]);
 
 		} else if (iLocalState == MenuState.STATE_MODEL_SELECTED) {
             GUI.skin = menuSkin;
@@ -331,14 +331,14 @@ public class MainMenuScript : MonoBehaviour {
                 GUIContent[9].width*Common.iScreenSize,GUIContent[9].height*Common.iScreenSize),GUIContent[9]);
 			GUI.DrawTexture(new Rect((Screen.width-GUILanguage[5].width*Common.iScreenSize) / 2,(Screen.height-GUIContent[9].height*Common.iScreenSize) / 2+50*Common.iScreenSize,
                 GUILanguage[5].width*Common.iScreenSize,GUILanguage[5].height*Common.iScreenSize),GUILanguage[5]);
-			float Hight=200*Common.iScreenSize;
-			float Width=70*Common.iScreenSize;
-			if(GUI.Button(new Rect((Screen.width-Hight)/ 2, Screen.height/2-Width+8, Hight, Width), GUILanguage[6])) {
+			float Width=200*Common.iScreenSize;
+			float Hight=70*Common.iScreenSize;
+			if(GUI.Button(new Rect((Screen.width-Width)/ 2, Screen.height/2-Hight+8, Width, Hight), GUILanguage[6])) {
 				Common.GAME_MODEL=GameControl.GameModel.MODEL_B;
 				Common.LoadLevel("gameScens");
 				bottonAudio();
             }
-            else if (GUI.Button(new Rect((Screen.width - Hight) / 2, Screen.height / 2 + 13, Hight, Width), GUILanguage[7]))
+            else if (GUI.Button(new Rect((Screen.width - Width) / 2, Screen.height / 2 + 13, Width, Hight), GUILanguage[7]))
             {
 				Common.GAME_MODEL=GameControl.GameModel.MODEL_O;
 				Common.LoadLevel("gameScens");
@@ -559,20 +559,20 @@ public class MainMenuScript : MonoBehaviour {
 					if(Common.iScreenSize==1f) GUI.skin = menuSkin3;
 					else GUI.skin = menuSkin3;
 					int iFishColum=0;
-					float Hight = Screen.height/2-loadingGUI[0].height/2*Common.iScreenSize;
+					float Y = Screen.height/2-loadingGUI[0].height/2*Common.iScreenSize;
 					
 					float a=Screen.width/(loadingGUI[1].width*Common.iScreenSize);
 
 					float Width=loadingGUI[1].width*Common.iScreenSize;
-					Hight = Screen.height/2-loadingGUI[1].height/4*Common.iScreenSize;
+					Y = Screen.height/2-loadingGUI[1].height/4*Common.iScreenSize;
 					for(int i=0;i<a;i++)
-						GUI.DrawTexture (new Rect (20*Common.iScreenSize+Width*i, Hight, loadingGUI[1].width*Common.iScreenSize, loadingGUI[1].height/2*Common.iScreenSize), loadingGUI[1]);
-					Hight = Screen.height/2-loadingGUI[0].height/4*Common.iScreenSize;
-					GUI.DrawTexture (new Rect (iFishColum, Hight+1, loadingGUI[0].width*Common.iScreenSize, loadingGUI[0].height/2*Common.iScreenSize), loadingGUI[0]);
+						GUI.DrawTexture (new Rect (20*Common.iScreenSize+Width*i, Y, loadingGUI[1].width*Common.iScreenSize, loadingGUI[1].height/2*Common.iScreenSize), loadingGUI[1]);
+					Y = Screen.height/2-loadingGUI[0].height/4*Common.iScreenSize;
+					GUI.DrawTexture (new Rect (iFishColum, Y+1, loadingGUI[0].width*Common.iScreenSize, loadingGUI[0].height/2*Common.iScreenSize), loadingGUI[0]);
 					
-					GUIUtility.RotateAroundPivot(-180,new Vector2(Screen.width-loadingGUI[0].width*Common.iScreenSize, Hight+loadingGUI[0].height/4*Common.iScreenSize));
-					GUI.DrawTexture (new Rect (Screen.width-loadingGUI[0].width*2*Common.iScreenSize, Hight, loadingGUI[0].width*Common.iScreenSize, loadingGUI[0].height/2*Common.iScreenSize), loadingGUI[0]);
-					GUIUtility.RotateAroundPivot(180,new Vector2(Screen.width-loadingGUI[0].width*Common.iScreenSize, Hight+loadingGUI[0].height/4*Common.iScreenSize));
+					GUIUtility.RotateAroundPivot(-180,new Vector2(Screen.width-loadingGUI[0].width*Common.iScreenSize, Y+loadingGUI[0].height/4*Common.iScreenSize));
+					GUI.DrawTexture (new Rect (Screen.width-loadingGUI[0].width*2*Common.iScreenSize, Y, loadingGUI[0].width*Common.iScreenSize, loadingGUI[0].height/2*Common.iScreenSize), loadingGUI[0]);
+					GUIUtility.RotateAroundPivot(180,new Vector2(Screen.width-loadingGUI[0].width*Common.iScreenSize, Y+loadingGUI[0].height/4*Common.iScreenSize));
 					if(GUI.Button (new Rect (Screen.width/2-70*Common.iScreenSize,Screen.height/2-iShopTips.height/2*Common.iScreenSize+iShopTips.height/3*2*Common.iScreenSize-10*Common.iScreenSize,120*Common.iScreenSize,(iShopTips.height/3+20)*Common.iScreenSize), string.Empty)) {
 						isShopTips=false;
 					}
@@ -612,21 +612,21 @@ public class MainMenuScript : MonoBehaviour {
 			float iHight=GUILanguage[2].height*Common.iScreenSize;
 			
 			float iOffset=190*Common.iScreenSize;
-			float iHudge=46*Common.iScreenSize;
+			float iButtonWidth=46*Common.iScreenSize;
 			//显示选择框
 			if(Common.iScreenSize==1f) GUI.skin = menuSkin2;
 			else GUI.skin = noBGSkin;
-			if (Common.iMusicEffectOpen) GUI.DrawTexture(new Rect(ox-32*Common.iScreenSize,oy-20*Common.iScreenSize,62*Common.iScreenSize+iHudge,5*Common.iScreenSize+iHight),selectM);
+			if (Common.iMusicEffectOpen) GUI.DrawTexture(new Rect(ox-32*Common.iScreenSize,oy-20*Common.iScreenSize,62*Common.iScreenSize+iButtonWidth,5*Common.iScreenSize+iHight),selectM);
 			
-			if (GUI.Button(new Rect(ox, oy, iHudge, iHight), string.Empty))
+			if (GUI.Button(new Rect(ox, oy, iButtonWidth, iHight), string.Empty))
             {
                 Common.iMusicEffectOpen = !Common.iMusicEffectOpen;
                 Common.SaveCommon();
                 bottonAudio();
             }
-            if (Common.iMusicOpen) GUI.DrawTexture(new Rect(ox + iOffset - 32 * Common.iScreenSize, oy - 20 * Common.iScreenSize, 62 * Common.iScreenSize + iHudge, 5 * Common.iScreenSize + iHight), selectM);
+            if (Common.iMusicOpen) GUI.DrawTexture(new Rect(ox + iOffset - 32 * Common.iScreenSize, oy - 20 * Common.iScreenSize, 62 * Common.iScreenSize + iButtonWidth, 5 * Common.iScreenSize + iHight), selectM);
 			
-			if (GUI.Button(new Rect(ox + iOffset, oy, iHudge, iHight), string.Empty))
+			if (GUI.Button(new Rect(ox + iOffset, oy, iButtonWidth, iHight), string.Empty))
             {
                 Common.iMusicOpen = !Common.iMusicOpen;
 				SetAudio();
@@ -689,18 +689,18 @@ public class MainMenuScript : MonoBehaviour {
 		//绘制关卡按钮
 		GUI.skin = noBGSkin;
 		int iMaxLevel=7;
-		float iWidthSpace=gameLevelState[0].height*scale+20*scale;
+		float iRowSpace=gameLevelState[0].height*scale+20*scale;
 		float _x=(Screen.width-gameLevelState[0].width*scale)/ 2;
-		float _y=(Screen.height-iWidthSpace*iMaxLevel)/ 2+10*scale;
+		float _y=(Screen.height-iRowSpace*iMaxLevel)/ 2+10*scale;
 		for(int i=0;i<iMaxLevel;i++) {
 			int iLevel=i+iSelectLevelIndex*iMaxLevel;
-			float SetValue=_y+i*iWidthSpace;
+			float iButtonY=_y+i*iRowSpace;
 			if(iLevel<Common.GAME_LEVEL_NUM) {
 				GAME_LEVEL_STATE iCurState=Common.iGameLevelStates[iLevel];
 				Texture2D iButtonImage=gameLevelState[(int)iCurState];
 				//绘制按钮
 				if(iState==MenuState.STATE_LEVEL_SELECTED) {					GUI.skin = noBGSkin;
-					if(GUI.Button(new Rect(_x, SetValue,iButtonImage.width*scale,iButtonImage.height*scale), string.Empty)) 
+					if(GUI.Button(new Rect(_x, iButtonY,iButtonImage.width*scale,iButtonImage.height*scale), string.Empty)) 
 					if(iState==MenuState.STATE_LEVEL_SELECTED && iCurState!=GAME_LEVEL_STATE.LOCK){
 						Common.iCurGameLevel=iLevel;
 						Common.GAME_MODEL=(GameControl.GameModel)Common.GAME_LEVEL_MODELS[iLevel];
@@ -708,11 +708,11 @@ public class MainMenuScript : MonoBehaviour {
 						bottonAudio();
 					}
 				}
-				GUI.DrawTexture(new Rect(_x, SetValue,iButtonImage.width*scale,iButtonImage.height*scale), iButtonImage); 
+				GUI.DrawTexture(new Rect(_x, iButtonY,iButtonImage.width*scale,iButtonImage.height*scale), iButtonImage); 
 				//绘制文本
 				if(iCurState!=GAME_LEVEL_STATE.LOCK){
-					SetValue+=(gameLevelState[0].height-gameLevelNames[iLevel].height)/2*scale;
-					GUI.DrawTexture(new Rect(_x+10*Common.iScreenSize,SetValue,gameLevelNames[iLevel].width*scale,gameLevelNames[iLevel].height*scale), gameLevelNames[iLevel]);
+					iButtonY+=(gameLevelState[0].height-gameLevelNames[iLevel].height)/2*scale;
+					GUI.DrawTexture(new Rect(_x+10*Common.iScreenSize,iButtonY,gameLevelNames[iLevel].width*scale,gameLevelNames[iLevel].height*scale), gameLevelNames[iLevel]);
 				}
 			}
 		}
